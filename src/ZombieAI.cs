@@ -61,8 +61,6 @@ public class ZombieAI : MonoBehaviour
         wanderPoint = randomWanderPoint();
 
         animator = GetComponent<Animator>();
-        // Only the Walk branch turns the agent back on, and it does so every frame.
-        agent.enabled = false;
     }
 
     // Update is called once per frame
