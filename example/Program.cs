@@ -20,7 +20,6 @@ public static class Program
             PlayerPrefs.Open(args[0]);
         Scenes.Register();
         Engine.Load(0);
-        Engine.Frame();
         string line;
         while ((line = Console.ReadLine()) != null && Run(line)) { }
     }

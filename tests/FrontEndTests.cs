@@ -46,7 +46,7 @@ public class FrontEndTests
     public void BackdropPlacesPooledSceneryAtTheGeneratorEachStepReusingTheOldest()
     {
         Play.Load("Menu");
-        Play.Find("EnvGenerator").transform.position = new Vector3(3f, 0f, 0f);
+        GameObject.Find("EnvGenerator").transform.position = new Vector3(3f, 0f, 0f);
         Play.Run("wait 0.1");
         GameObject[] scenery = Engine.objects.Where(o => o.name == "Scenery(Clone)").ToArray();
         Assert.Equal(5, scenery.Length);
@@ -64,9 +64,9 @@ public class FrontEndTests
     public void MenuZombieRunsAtThePlayerAndAttacksWithinReachOnTheGround()
     {
         Play.Load("Menu");
-        GameObject zombie = Play.Find("MenuZombie");
+        GameObject zombie = GameObject.Find("MenuZombie");
         Animator animator = zombie.GetComponent<Animator>();
-        Play.Find("MenuPlayer").transform.position = new Vector3(0f, 30f, 0f);
+        GameObject.Find("MenuPlayer").transform.position = new Vector3(0f, 30f, 0f);
         Play.Run("wait 1");
         Assert.Equal(16f, zombie.transform.position.z, 3);
         Assert.True(animator.GetBool("Run1"));
@@ -79,7 +79,7 @@ public class FrontEndTests
         Assert.InRange(zombie.transform.position.z, 4.9f, 5f);
         Assert.True((zombie.transform.rotation * Vector3.forward).z < -0.1f);
 
-        Play.Find("MenuPlayer").transform.position = new Vector3(0f, 0f, 40f);
+        GameObject.Find("MenuPlayer").transform.position = new Vector3(0f, 0f, 40f);
         Play.Run("wait 0.02");
         Assert.False(animator.GetBool("RunAttack1"));
         Assert.Equal(4f, zombie.GetComponent<NavMeshAgent>().speed);

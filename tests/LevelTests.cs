@@ -16,11 +16,11 @@ public class LevelTests
             LevelSelection.LevelOn = level;
             Play.Load("GamePlay");
             Assert.True(Play.Active("Level" + level) && Play.Active("Gun0"));
-            Transform player = Play.Find("Player").transform;
+            Transform player = GameObject.Find("Player").transform;
             Assert.Equal(x, player.position.x, 3);
             Assert.Equal(z, player.position.z, 3);
             Assert.Equal(yaw, player.rotation.eulerAngles.y, 3);
-            Assert.Equal(gun, Play.Find("SelectedGun")?.GetComponent<Image>().sprite.name);
+            Assert.Equal(gun, GameObject.Find("SelectedGun")?.GetComponent<Image>().sprite.name);
         }
     }
 
@@ -29,7 +29,7 @@ public class LevelTests
     {
         LevelSelection.LevelOn = 1;
         Play.Load("GamePlay");
-        Vector3[] spawns = Enumerable.Range(0, 3).Select(i => Play.Find("Spawn" + i).transform.position).ToArray();
+        Vector3[] spawns = Enumerable.Range(0, 3).Select(i => GameObject.Find("Spawn" + i).transform.position).ToArray();
         Play.Run("wait 0.02");
         GameObject first = GameObject.FindGameObjectsWithTag("flesh").Single();
         Assert.Contains(first.transform.position, spawns);
@@ -43,13 +43,13 @@ public class LevelTests
         Assert.True(RandomSpawner.levelcomplete_bool);
         GameObject[] enemies = GameObject.FindGameObjectsWithTag("flesh");
         Assert.Equal(5, enemies.Length);
-        Assert.All(enemies, e => Assert.Same(Play.Find("Player").transform, e.GetComponent<ZombieAI>().player1));
+        Assert.All(enemies, e => Assert.Same(GameObject.Find("Player").transform, e.GetComponent<ZombieAI>().player1));
 
         LevelSelection.LevelOn = 7;
         Play.Load("GamePlay");
         Play.Run("wait 0.02");
         Vector3 at = GameObject.FindGameObjectsWithTag("flesh").Single().transform.position;
-        Assert.Contains(at, Enumerable.Range(0, 3).Select(i => Play.Find("SpawnC" + i).transform.position));
+        Assert.Contains(at, Enumerable.Range(0, 3).Select(i => GameObject.Find("SpawnC" + i).transform.position));
     }
 
     [Fact]
@@ -102,7 +102,7 @@ public class LevelTests
         Play.Zombie(1, new Vector3(3f, 0f, 0f));
         Play.Run("wait 0.02");
         Assert.Equal(0.999f, health.fillAmount, 4);
-        Play.Find("Player").transform.position = new Vector3(0f, 0f, 100f);
+        GameObject.Find("Player").transform.position = new Vector3(0f, 0f, 100f);
         Play.Run("wait 0.1");
         Assert.Equal(0.999f, health.fillAmount, 4);
         Assert.Empty(Engine.drawn);

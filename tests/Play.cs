@@ -48,11 +48,6 @@ static class Play
 
     public static string Scene { get { return Engine.scenes[Application.loadedLevel].name; } }
 
-    public static GameObject Find(string name)
-    {
-        return GameObject.Find(name);
-    }
-
     public static bool Active(string name)
     {
         return GameObject.Find(name) != null;
@@ -69,7 +64,7 @@ static class Play
         LevelSelection.LevelOn = level;
         Load("GamePlay");
         enemies = Get<RandomSpawner>("Spawner").enemies;
-        UnityEngine.Object.Destroy(Find("Spawner"));
+        UnityEngine.Object.Destroy(GameObject.Find("Spawner"));
     }
 
     /// <summary>
@@ -78,7 +73,7 @@ static class Play
     /// </summary>
     public static ZombieAI Zombie(int kind, Vector3 offset)
     {
-        GameObject player = Find("Player");
+        GameObject player = GameObject.Find("Player");
         GameObject zombie = UnityEngine.Object.Instantiate(enemies[kind], player.transform.position + offset, Quaternion.identity);
         zombie.GetComponent<ZombieAI>().player1 = player.transform;
         return zombie.GetComponent<ZombieAI>();

@@ -7,7 +7,7 @@ public class ZombieTests
 {
     static float Away(ZombieAI zombie)
     {
-        return Vector3.Distance(zombie.transform.position, Play.Find("Player").transform.position);
+        return Vector3.Distance(zombie.transform.position, GameObject.Find("Player").transform.position);
     }
 
     [Fact]
@@ -32,7 +32,7 @@ public class ZombieTests
         Assert.True(walker.GetComponent<Animator>().GetBool("WalkAttack1"));
         Assert.True(ZombieAI.handAttack);
 
-        Play.Find("Player").transform.position += new Vector3(0f, 0f, 30f);
+        GameObject.Find("Player").transform.position += new Vector3(0f, 0f, 30f);
         Play.Run("wait 0.02");
         Assert.False(runs.GetBool("RunAttack1"));
         Assert.Equal(4f, runner.GetComponent<NavMeshAgent>().speed);
@@ -57,14 +57,14 @@ public class ZombieTests
         searcher.transform.position -= new Vector3(0f, 0f, 4f);
         GameObject wall = new GameObject("Wall");
         wall.AddComponent<Collider>().radius = 1f;
-        wall.transform.position = Play.Find("Player").transform.position + new Vector3(0f, 0f, 3f);
+        wall.transform.position = GameObject.Find("Player").transform.position + new Vector3(0f, 0f, 3f);
         Play.Run("wait 0.1");
         Assert.False(looks.GetBool("SearchRun"));
 
         Object.Destroy(wall);
         Play.Run("wait 0.1");
         Assert.True(looks.GetBool("SearchRun"));
-        Play.Find("Player").transform.position += new Vector3(0f, 0f, -40f);
+        GameObject.Find("Player").transform.position += new Vector3(0f, 0f, -40f);
         Play.Run("wait 0.1");
         Assert.True(looks.GetBool("SearchRun"));
         Assert.Equal(4f, searcher.GetComponent<NavMeshAgent>().speed);
@@ -126,14 +126,14 @@ public class ZombieTests
         Vector3 at = walker.transform.position;
         Vector3 turned = walker.transform.rotation.eulerAngles;
         Play.Run("hit 60");
-        Assert.Null(Play.Find("Walker(Clone)"));
-        GameObject body = Play.Find("DeadZombie(Clone)");
+        Assert.Null(GameObject.Find("Walker(Clone)"));
+        GameObject body = GameObject.Find("DeadZombie(Clone)");
         Assert.Equal(at, body.transform.position);
         Assert.Equal(turned, body.transform.rotation.eulerAngles);
         Play.Run("wait 1.9");
         Assert.True(body.activeInHierarchy);
         Play.Run("wait 0.2");
-        Assert.Null(Play.Find("DeadZombie(Clone)"));
+        Assert.Null(GameObject.Find("DeadZombie(Clone)"));
     }
 
     [Fact]
