@@ -550,9 +550,10 @@ public class GameManger : MonoBehaviour
 	}
 	public void cancel(){
 		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
-		// This only closes the prompt and resumes time. The guns hidden by changeGun stay hidden.
+		// This closes the prompt, resumes time and gives back the default gun that changeGun hid.
 		Time.timeScale = 1;
 		gun_warning_panel.SetActive (false);
+		GunsArray [0].SetActive (true);
 	}
 	public void health_fill(){
 		// This restores the bar to full. Health1 and Health2 are not changed.

@@ -16,12 +16,12 @@ public class PlayerHealth : MonoBehaviour
     }
 
     /// <summary>
-    /// OnGUI can run several times per frame, so health is taken once per GUI event, not once per
-    /// frame.
+    /// OnGUI can run several times per frame, so health is taken only on the repaint event, once
+    /// per frame.
     /// </summary>
     private void OnGUI()
     {
-        if (bloodimage)
+        if (bloodimage && Event.current.type == EventType.Repaint)
         {
             if (ZombieAI.handAttack)
             {

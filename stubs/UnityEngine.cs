@@ -99,9 +99,13 @@ namespace UnityEngine
                     r.Run();
             routines.RemoveAll(r => r.done);
             drawing = new List<string>();
-            foreach (MonoBehaviour b in Live<MonoBehaviour>())
-                if (b.started)
-                    Send(b, "OnGUI");
+            foreach (EventType type in new[] { EventType.Layout, EventType.Repaint })
+            {
+                Event.current.type = type;
+                foreach (MonoBehaviour b in Live<MonoBehaviour>())
+                    if (b.started)
+                        Send(b, "OnGUI");
+            }
             foreach (string texture in drawing.Distinct())
                 if (!drawn.Contains(texture))
                     Print("draw: " + texture);
@@ -666,8 +670,18 @@ namespace UnityEngine
     {
         public static void DrawTexture(Rect position, Texture image)
         {
-            Engine.drawing.Add(image.name);
+            if (Event.current.type == EventType.Repaint)
+                Engine.drawing.Add(image.name);
         }
+    }
+
+    public enum EventType { Layout, Repaint }
+
+    /// <summary>The GUI event being handled: each frame sends OnGUI a layout event, then a repaint.</summary>
+    public class Event
+    {
+        public static readonly Event current = new Event();
+        public EventType type;
     }
 
     public class Texture : Object { }

@@ -148,6 +148,7 @@ public class LevelTests
         Assert.Equal(0f, Time.timeScale);
         Play.Run("press GameManager cancel");
         Assert.False(Play.Active("GunWarningPanel"));
+        Assert.True(Play.Active("Gun0"));
         Assert.Equal(1f, Time.timeScale);
 
         PlayerPrefs.SetInt("thumper", 1);
