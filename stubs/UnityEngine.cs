@@ -670,8 +670,7 @@ namespace UnityEngine
     {
         public static void DrawTexture(Rect position, Texture image)
         {
-            if (Event.current.type == EventType.Repaint)
-                Engine.drawing.Add(image.name);
+            Engine.drawing.Add(image.name);
         }
     }
 
