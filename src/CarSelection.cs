@@ -40,7 +40,7 @@ public class CarSelection : MonoBehaviour {
     /// </summary>
     public static int gunNo;
 
-    private GameObject ausioSource;
+    private GameObject audioSource;
 
     /// <summary>
     /// Coin total as read from PlayerPrefs each frame; only used for display.
@@ -55,7 +55,7 @@ public class CarSelection : MonoBehaviour {
         // Reset before the check below, so the check always passes and the shop always opens on
         // the first weapon.
         Counter = 0;
-        ausioSource = GameObject.Find("Click");
+        audioSource = GameObject.Find("Click");
 
 
         if (Counter == 0)
@@ -368,7 +368,7 @@ public class CarSelection : MonoBehaviour {
     public void btn_buy()
     {
 
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         // These are separate ifs rather than else-ifs, but Counter does not change inside the
         // method, so at most one branch runs.
         if (Counter == 1)
@@ -699,7 +699,7 @@ public class CarSelection : MonoBehaviour {
     public void back()
     {
 
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         SceneManager.LoadScene("Menu");
         AdsManager.Instance.BackPress1();
     }
@@ -707,7 +707,7 @@ public class CarSelection : MonoBehaviour {
     public void next()
     {
 
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 
         SceneManager.LoadScene("LevelSelection");
 
@@ -720,7 +720,7 @@ public class CarSelection : MonoBehaviour {
     public void revolver()
     {
 
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Counter = 0;
 
         foreach (var c in cars)
@@ -731,7 +731,7 @@ public class CarSelection : MonoBehaviour {
     public void double_pistol()
     {
 
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Counter = 1;
 
         foreach (var c in cars)
@@ -742,7 +742,7 @@ public class CarSelection : MonoBehaviour {
     public void cq_16()
     {
 
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Counter = 2;
 
         foreach (var c in cars)
@@ -753,7 +753,7 @@ public class CarSelection : MonoBehaviour {
     public void hmg()
     {
 
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Counter = 3;
 
         foreach (var c in cars)
@@ -764,7 +764,7 @@ public class CarSelection : MonoBehaviour {
     public void mg_4c()
     {
 
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Counter = 4;
 
         foreach (var c in cars)
@@ -775,7 +775,7 @@ public class CarSelection : MonoBehaviour {
     public void minigun()
     {
 
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Counter = 5;
 
         foreach (var c in cars)
@@ -786,7 +786,7 @@ public class CarSelection : MonoBehaviour {
     public void pdr()
     {
 
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Counter = 6;
 
         foreach (var c in cars)
@@ -800,7 +800,7 @@ public class CarSelection : MonoBehaviour {
     public void shotgun()
     {
 
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Counter = 7;
 
         foreach (var c in cars)
@@ -814,7 +814,7 @@ public class CarSelection : MonoBehaviour {
     public void shotgun2()
     {
 
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Counter = 8;
 
         foreach (var c in cars)
@@ -825,7 +825,7 @@ public class CarSelection : MonoBehaviour {
     public void smg()
     {
 
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Counter = 9;
 
         foreach (var c in cars)
@@ -836,7 +836,7 @@ public class CarSelection : MonoBehaviour {
     public void smg3()
     {
 
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Counter = 10;
 
         foreach (var c in cars)
@@ -847,7 +847,7 @@ public class CarSelection : MonoBehaviour {
     public void thumper()
     {
 
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Counter = 11;
 
         foreach (var c in cars)

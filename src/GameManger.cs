@@ -40,7 +40,7 @@ public class GameManger : MonoBehaviour
 	private bool add = true;
 
 	public AudioClip click;
-	private GameObject ausioSource;
+	private GameObject audioSource;
 	private GameObject[] zombies;
 
 	private void Awake()
@@ -152,7 +152,7 @@ public class GameManger : MonoBehaviour
 
 		temp = true;
 		add = true;
-		ausioSource = GameObject.Find ("Click");
+		audioSource = GameObject.Find ("Click");
 		prefabScorer = PlayerPrefs.GetInt ("TotalScore");
 		AdsManager.Instance.ShowAdmobSmallBannerTopLeft ();
 	}
@@ -367,25 +367,25 @@ public class GameManger : MonoBehaviour
 
 	public void nextlevel ()
 	{ 
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		SceneManager.LoadScene ("LevelSelection");
 	}
 
 	public void rateus ()
 	{
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		Application.OpenURL ("https://play.google.com/store/apps/details?id=com.zombieshooter.freeaction.modernhunter.fpsshooting");
 	}
 
 	public void home ()
 	{
 		SceneManager.LoadScene ("Loading");
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 	}
 
 	public void resume ()
 	{
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		Time.timeScale = 1;
 		pause_panel.SetActive (false);
 	}
@@ -393,7 +393,7 @@ public class GameManger : MonoBehaviour
 
 	public void restart ()
 	{
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		// Reloading the current scene runs Awake and Start again, which resets the reward, unlock
 		// and ad flags for a fresh attempt.
 		Application.LoadLevel (Application.loadedLevel);
@@ -402,7 +402,7 @@ public class GameManger : MonoBehaviour
 
 	public void pause ()
 	{
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		pause_panel.SetActive (true);
 		Time.timeScale = 0;
 		// Unlike fail and complete, pause does not check the add flag, so an ad is requested on
@@ -414,7 +414,7 @@ public class GameManger : MonoBehaviour
 	public void changeGun ()
 	{
 
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 
 		// All guns are hidden before the level's gun is enabled, so at most one is active
 		// afterward. If that gun is not owned, none is active and time is frozen behind the store
@@ -533,7 +533,7 @@ public class GameManger : MonoBehaviour
 	}
 	public void revolvar()
 	{
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		foreach (GameObject obj in GunsArray) {
 			obj.SetActive (false);
 		}
@@ -543,13 +543,13 @@ public class GameManger : MonoBehaviour
 	}
 
 	public void ok(){
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		// The store scene is loaded while timeScale may still be 0 from the locked-gun prompt.
 		// This manager's next Awake resets it.
 		SceneManager.LoadScene ("Store");
 	}
 	public void cancel(){
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		// This closes the prompt, resumes time and gives back the default gun that changeGun hid.
 		Time.timeScale = 1;
 		gun_warning_panel.SetActive (false);

@@ -27,7 +27,7 @@ public class LevelSelection : MonoBehaviour
     /// </summary>
     public static int LevelOn;
     public AudioClip click;
-    GameObject ausioSource;
+    GameObject audioSource;
 
     void Start()
     {
@@ -37,7 +37,7 @@ public class LevelSelection : MonoBehaviour
         btn_goahead.SetActive(false);
         // A GameObject named "Click" with an AudioSource must exist in the scene, or every button
         // handler fails when it plays the click.
-        ausioSource = GameObject.Find("Click");
+        audioSource = GameObject.Find("Click");
 
         // Each unlocked level N hides its lock overlay lN, stops every popup animation, animates
         // popup N-1 and turns popup N-2 green. The blocks run in ascending order, so the last
@@ -417,7 +417,7 @@ public class LevelSelection : MonoBehaviour
     /// </summary>
     public void Levels(int lvNo)
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         LevelOn = lvNo;
 		btn_goahead.SetActive (true);
     }
@@ -428,7 +428,7 @@ public class LevelSelection : MonoBehaviour
     /// </summary>
     public void next()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Loading.SetActive(true);
         StartCoroutine("gameplay");
     }
@@ -439,7 +439,7 @@ public class LevelSelection : MonoBehaviour
     /// </summary>
     public void back()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         SceneManager.LoadScene("Menu");
         AdsManager.Instance.BackPress1();
     }

@@ -9,7 +9,7 @@ public class MainMenu : MonoBehaviour {
 
     public GameObject exit_panel, menu_panel;
     public AudioClip click;
-    GameObject ausioSource;
+    GameObject audioSource;
 
     // Use this for initialization
     void Start()
@@ -18,30 +18,30 @@ public class MainMenu : MonoBehaviour {
         // Resets the weapon choice to the first one each time the menu opens.
         CarSelection.Counter = 0;
         // Requires a "Click" object with an AudioSource, as in the level picker.
-        ausioSource = GameObject.Find("Click");
+        audioSource = GameObject.Find("Click");
 
         AdsManager.Instance.ShowAdmobSmallBannerTopLeft();
     }
 
     public void play() {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		SceneManager.LoadScene ("LevelSelection");
         
     }
     public void store()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         SceneManager.LoadScene("Store");
     }
     public void no()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         menu_panel.SetActive (true);
 		exit_panel.SetActive (false);
 	}
 	public void yes()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         // Application.Quit has no effect in the editor.
         Application.Quit();
 	}
@@ -51,7 +51,7 @@ public class MainMenu : MonoBehaviour {
 	/// </summary>
 	public void exit()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         exit_panel.SetActive (true);
 		menu_panel.SetActive (false);
         AdsManager.Instance.GeneralAdd();
