@@ -32,12 +32,12 @@ public class GameManger : MonoBehaviour
 	public Text LevelCash;
 	public GameObject btn_heatlh;
 
-	private int prefabScorer;
+	private int totalScore;
 	private int totalRewardCoins;
-	private bool temp = true;
-	private bool scroerBool;
+	private bool rewardUnpaid = true;
+	private bool payReward;
 	private bool lvcomplete;
-	private bool add = true;
+	private bool showAd = true;
 
 	public AudioClip click;
 	private GameObject audioSource;
@@ -150,10 +150,10 @@ public class GameManger : MonoBehaviour
 		instance = this;
 		lvcomplete = false;
 
-		temp = true;
-		add = true;
+		rewardUnpaid = true;
+		showAd = true;
 		audioSource = GameObject.Find ("Click");
-		prefabScorer = PlayerPrefs.GetInt ("TotalScore");
+		totalScore = PlayerPrefs.GetInt ("TotalScore");
 		AdsManager.Instance.ShowAdmobSmallBannerTopLeft ();
 	}
 	
@@ -168,7 +168,7 @@ public class GameManger : MonoBehaviour
 			if (zombies.Length == 0) {
 				StartCoroutine ("complete");
 				lvcomplete = true;
-				scroerBool = true;
+				payReward = true;
 			}
 		}
 
@@ -185,18 +185,18 @@ public class GameManger : MonoBehaviour
 			fail_panel.SetActive (true);
 			Time.timeScale = 0;
 
-			// The add flag is shared with the complete coroutine, so fail and complete together
+			// The showAd flag is shared with the complete coroutine, so fail and complete together
 			// show at most one ad per scene load. Pause is not counted by this flag.
-			if (add == true) {
+			if (showAd == true) {
 
 				AdsManager.Instance.GeneralAdd ();
-				add = false;
+				showAd = false;
 			}
 		}
-		// temp is cleared after the first payout, so coins are added to TotalScore once per scene
-		// load even though this check runs every frame. For example, on level 5 with a stored
+		// rewardUnpaid is cleared after the first payout, so coins are added to TotalScore once per
+		// scene load even though this check runs every frame. For example, on level 5 with a stored
 		// 1000, the reward is 550 and the new total is 1550.
-		if (scroerBool && temp) {
+		if (payReward && rewardUnpaid) {
 			if (LevelSelection.LevelOn == 1 || LevelSelection.LevelOn == 2) {
 				totalRewardCoins = 250;
 			}
@@ -238,10 +238,10 @@ public class GameManger : MonoBehaviour
 
 			LevelCash.text= "$" + totalRewardCoins.ToString();
 
-			prefabScorer = prefabScorer + totalRewardCoins;
-			PlayerPrefs.SetInt ("TotalScore", prefabScorer);
-			scroerBool = false;
-			temp = false;
+			totalScore = totalScore + totalRewardCoins;
+			PlayerPrefs.SetInt ("TotalScore", totalScore);
+			payReward = false;
+			rewardUnpaid = false;
 		}
 		// Finishing level N sets the key "Lv" + (N+1) to 1. For example, finishing level 7 writes
 		// "Lv8". Level 28 writes "Lv29".
@@ -344,10 +344,10 @@ public class GameManger : MonoBehaviour
 		complete_panel.SetActive (true);
 		Time.timeScale = 0;
 
-		if (add == true) {
+		if (showAd == true) {
 
 			AdsManager.Instance.GeneralAdd ();
-			add = false;
+			showAd = false;
 		}
 	}
 
@@ -405,7 +405,7 @@ public class GameManger : MonoBehaviour
 		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		pause_panel.SetActive (true);
 		Time.timeScale = 0;
-		// Unlike fail and complete, pause does not check the add flag, so an ad is requested on
+		// Unlike fail and complete, pause does not check the showAd flag, so an ad is requested on
 		// every pause.
 		AdsManager.Instance.GeneralAdd ();
 
