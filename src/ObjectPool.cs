@@ -17,10 +17,10 @@ public class ObjectPool : MonoBehaviour
     }
 
     public List<Pool> pools;
-    public Dictionary<string, Queue<GameObject>> poolDictionar;
+    public Dictionary<string, Queue<GameObject>> poolDictionary;
 
     /// <summary>
-    /// Set in Awake so other scripts can reach instance in their Start. poolDictionar itself only
+    /// Set in Awake so other scripts can reach instance in their Start. poolDictionary itself only
     /// exists after this Start runs.
     /// </summary>
     private void Awake()
@@ -32,7 +32,7 @@ public class ObjectPool : MonoBehaviour
 
     void Start()
     {
-        poolDictionar = new Dictionary<string, Queue<GameObject>>();
+        poolDictionary = new Dictionary<string, Queue<GameObject>>();
 
         foreach (Pool pool in pools)
         {
@@ -45,13 +45,13 @@ public class ObjectPool : MonoBehaviour
 
             }
             // Duplicate tags in pools make Dictionary.Add throw, so each tag must be unique.
-            poolDictionar.Add(pool.tag, objectPool);
+            poolDictionary.Add(pool.tag, objectPool);
         }
     }
     public GameObject spawnFromPool(string tag, Vector3 position, Quaternion rotation)
     {
 
-        if (!poolDictionar.ContainsKey(tag))
+        if (!poolDictionary.ContainsKey(tag))
         {
             Debug.LogWarning("pool with tag" + tag + "doesn exit");
             return null;
@@ -59,13 +59,13 @@ public class ObjectPool : MonoBehaviour
         // The object is dequeued and put straight back at the end, so the pool acts as a ring:
         // with size 3, the fourth spawn takes back the first object even if it is still active. A
         // pool with size 0 throws on Dequeue.
-        GameObject objectToSpawn = poolDictionar[tag].Dequeue();
+        GameObject objectToSpawn = poolDictionary[tag].Dequeue();
 
         objectToSpawn.SetActive(true);
         objectToSpawn.transform.position = position;
         objectToSpawn.transform.rotation = rotation;
 
-        poolDictionar[tag].Enqueue(objectToSpawn);
+        poolDictionary[tag].Enqueue(objectToSpawn);
 
         return objectToSpawn;
     }

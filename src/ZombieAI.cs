@@ -78,9 +78,9 @@ public class ZombieAI : MonoBehaviour
 
                 // Distance is measured on the XZ plane only, so a height difference does not keep
                 // a zombie out of attack range.
-                float disance = CalculateDistanceToPlayer(player);
+                float distance = CalculateDistanceToPlayer(player);
 
-                if (disance <= attackDistance)
+                if (distance <= attackDistance)
                 {
                     animator.SetBool("WalkAttack1", true);
                     // Setting speed to zero stops the agent but keeps its destination, so the
@@ -99,9 +99,9 @@ public class ZombieAI : MonoBehaviour
             {
                 animator.SetBool("Walk2", true);
 
-                float disance = CalculateDistanceToPlayer(player);
+                float distance = CalculateDistanceToPlayer(player);
 
-                if (disance <= attackDistance)
+                if (distance <= attackDistance)
                 {
                     animator.SetBool("WalkAttack2", true);
                     agent.speed = 0f;
@@ -118,9 +118,9 @@ public class ZombieAI : MonoBehaviour
             {
                 animator.SetBool("Walk3", true);
 
-                float disance = CalculateDistanceToPlayer(player);
+                float distance = CalculateDistanceToPlayer(player);
 
-                if (disance <= attackDistance)
+                if (distance <= attackDistance)
                 {
                     animator.SetBool("WalkAttack3", true);
                     agent.speed = 0f;
@@ -145,9 +145,9 @@ public class ZombieAI : MonoBehaviour
 
                 animator.SetBool("Run1", true);
 
-                float disance = CalculateDistanceToPlayer(player);
+                float distance = CalculateDistanceToPlayer(player);
 
-                if (disance <= attackDistance)
+                if (distance <= attackDistance)
                 {
                     animator.SetBool("RunAttack1", true);
                     agent.speed = 0f;
@@ -164,9 +164,9 @@ public class ZombieAI : MonoBehaviour
             {
                 animator.SetBool("Run2", true);
 
-                float disance = CalculateDistanceToPlayer(player);
+                float distance = CalculateDistanceToPlayer(player);
 
-                if (disance <= attackDistance)
+                if (distance <= attackDistance)
                 {
                     animator.SetBool("RunAttack2", true);
                     agent.speed = 0f;
@@ -183,9 +183,9 @@ public class ZombieAI : MonoBehaviour
             {
                 animator.SetBool("Run3", true);
 
-                float disance = CalculateDistanceToPlayer(player);
+                float distance = CalculateDistanceToPlayer(player);
 
-                if (disance <= attackDistance)
+                if (distance <= attackDistance)
                 {
                     animator.SetBool("RunAttack3", true);
                     agent.speed = 0f;
@@ -334,16 +334,16 @@ public class ZombieAI : MonoBehaviour
 
     private float CalculateDistanceToPlayer(GameObject player)
     {
-        Vector3 gloardState = transform.position;
+        Vector3 zombiePosition = transform.position;
 
         Vector3 playerposition = player.transform.position;
 
-        float differenceX = Mathf.Abs(gloardState.x - playerposition.x);
+        float differenceX = Mathf.Abs(zombiePosition.x - playerposition.x);
 
-        float differencez = Mathf.Abs(gloardState.z - playerposition.z);
+        float differenceZ = Mathf.Abs(zombiePosition.z - playerposition.z);
 
         // Example: dx 3 and dz 4 give a distance of 5.
-        float distance = Mathf.Sqrt(Mathf.Pow(differenceX, 2) + Mathf.Pow(differencez, 2));
+        float distance = Mathf.Sqrt(Mathf.Pow(differenceX, 2) + Mathf.Pow(differenceZ, 2));
 
         return distance;
     }
