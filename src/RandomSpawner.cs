@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Each level sets a spawn interval and a total enemy count in Start. reapete_Generete then spawns
+/// Each level sets a spawn interval and a total enemy count in Start. repeat_Generate then spawns
 /// one enemy per tick until the count reaches zero.
 /// </summary>
 public class RandomSpawner : MonoBehaviour {
@@ -39,28 +39,28 @@ public class RandomSpawner : MonoBehaviour {
 		// starts no repeat and leaves the count at 0.
 		if (LevelSelection.LevelOn == 1)
 		{
-			// InvokeRepeating finds the method by its name string, so renaming reapete_Generete
+			// InvokeRepeating finds the method by its name string, so renaming repeat_Generate
 			// stops spawning without a compile error.
-			InvokeRepeating("reapete_Generete", 0f, 2f);
+			InvokeRepeating("repeat_Generate", 0f, 2f);
 			_noOfEnimies = 5;
         }
 
         if (LevelSelection.LevelOn == 2)
         {
-            InvokeRepeating("reapete_Generete", 0f, 2f);
+            InvokeRepeating("repeat_Generate", 0f, 2f);
 
             _noOfEnimies = 8;
         }
 
         if (LevelSelection.LevelOn == 3)
         {
-            InvokeRepeating("reapete_Generete", 0f, 2f);
+            InvokeRepeating("repeat_Generate", 0f, 2f);
             _noOfEnimies = 12;
         }
 
         if (LevelSelection.LevelOn == 4)
         {
-            InvokeRepeating("reapete_Generete", 0f, 2f);
+            InvokeRepeating("repeat_Generate", 0f, 2f);
 
             _noOfEnimies = 15;
         }
@@ -68,62 +68,62 @@ public class RandomSpawner : MonoBehaviour {
 
         if (LevelSelection.LevelOn == 5)
         {
-            InvokeRepeating("reapete_Generete", 0f, 3f);
+            InvokeRepeating("repeat_Generate", 0f, 3f);
 
             _noOfEnimies = 18;
         }
 
         if (LevelSelection.LevelOn == 6)
         {
-            InvokeRepeating("reapete_Generete", 0f, 3f);
+            InvokeRepeating("repeat_Generate", 0f, 3f);
 
             _noOfEnimies = 20;
         }
         if (LevelSelection.LevelOn == 7)
         {
-            InvokeRepeating("reapete_Generete", 0f, 3f);
+            InvokeRepeating("repeat_Generate", 0f, 3f);
 
             _noOfEnimies = 22;
         }
 
         if (LevelSelection.LevelOn == 8)
         {
-            InvokeRepeating("reapete_Generete", 0f, 2f);
+            InvokeRepeating("repeat_Generate", 0f, 2f);
 
             _noOfEnimies = 24;
         }
 
         if (LevelSelection.LevelOn == 9)
         {
-            InvokeRepeating("reapete_Generete", 0f, 2f);
+            InvokeRepeating("repeat_Generate", 0f, 2f);
 
             _noOfEnimies = 26;
         }
 
         if (LevelSelection.LevelOn == 10)
         {
-            InvokeRepeating("reapete_Generete", 0f, 2f);
+            InvokeRepeating("repeat_Generate", 0f, 2f);
 
             _noOfEnimies = 28;
         }
 
         if (LevelSelection.LevelOn == 11)
         {
-            InvokeRepeating("reapete_Generete", 0f, 3f);
+            InvokeRepeating("repeat_Generate", 0f, 3f);
 
             _noOfEnimies = 30;
         }
 
         if (LevelSelection.LevelOn == 12)
         {
-            InvokeRepeating("reapete_Generete", 0f, 3f);
+            InvokeRepeating("repeat_Generate", 0f, 3f);
 
             _noOfEnimies = 32;
         }
 
         if (LevelSelection.LevelOn == 13)
         {
-            InvokeRepeating("reapete_Generete", 0f, 2f);
+            InvokeRepeating("repeat_Generate", 0f, 2f);
 
             _noOfEnimies = 34;
         }
@@ -131,7 +131,7 @@ public class RandomSpawner : MonoBehaviour {
 
         if (LevelSelection.LevelOn == 14)
         {
-            InvokeRepeating("reapete_Generete", 0f, 2f);
+            InvokeRepeating("repeat_Generate", 0f, 2f);
 
             _noOfEnimies = 36;
         }
@@ -140,7 +140,7 @@ public class RandomSpawner : MonoBehaviour {
 
         if (LevelSelection.LevelOn == 15)
         {
-            InvokeRepeating("reapete_Generete", 0f, 1.5f);
+            InvokeRepeating("repeat_Generate", 0f, 1.5f);
 
             _noOfEnimies = 38;
         }
@@ -148,49 +148,49 @@ public class RandomSpawner : MonoBehaviour {
 
         if (LevelSelection.LevelOn == 16)
         {
-            InvokeRepeating("reapete_Generete", 0f, 1.5f);
+            InvokeRepeating("repeat_Generate", 0f, 1.5f);
 
             _noOfEnimies = 40;
         }
 
         if (LevelSelection.LevelOn == 17)
         {
-            InvokeRepeating("reapete_Generete", 0f, 1f);
+            InvokeRepeating("repeat_Generate", 0f, 1f);
 
             _noOfEnimies = 42;
         }
 
         if (LevelSelection.LevelOn == 18)
         {
-            InvokeRepeating("reapete_Generete", 0f, 1f);
+            InvokeRepeating("repeat_Generate", 0f, 1f);
 
             _noOfEnimies = 44;
         }
 
         if (LevelSelection.LevelOn == 19)
         {
-            InvokeRepeating("reapete_Generete", 0f, 1.5f);
+            InvokeRepeating("repeat_Generate", 0f, 1.5f);
 
             _noOfEnimies = 46;
         }
 
         if (LevelSelection.LevelOn == 20)
         {
-            InvokeRepeating("reapete_Generete", 0f, 1.5f);
+            InvokeRepeating("repeat_Generate", 0f, 1.5f);
 
             _noOfEnimies = 48;
         }
 
         if (LevelSelection.LevelOn == 21)
         {
-            InvokeRepeating("reapete_Generete", 0f, 2f);
+            InvokeRepeating("repeat_Generate", 0f, 2f);
 
             _noOfEnimies = 50;
         }
 
         if (LevelSelection.LevelOn == 22)
         {
-            InvokeRepeating("reapete_Generete", 0f, 2f);
+            InvokeRepeating("repeat_Generate", 0f, 2f);
 
             _noOfEnimies = 52;
         }
@@ -199,7 +199,7 @@ public class RandomSpawner : MonoBehaviour {
 
         if (LevelSelection.LevelOn == 23)
         {
-            InvokeRepeating("reapete_Generete", 0f, 2f);
+            InvokeRepeating("repeat_Generate", 0f, 2f);
 
             _noOfEnimies = 54;
         }
@@ -208,7 +208,7 @@ public class RandomSpawner : MonoBehaviour {
 
         if (LevelSelection.LevelOn == 24)
         {
-            InvokeRepeating("reapete_Generete", 0f, 2f);
+            InvokeRepeating("repeat_Generate", 0f, 2f);
 
             _noOfEnimies = 56;
         }
@@ -217,7 +217,7 @@ public class RandomSpawner : MonoBehaviour {
 
         if (LevelSelection.LevelOn == 25)
         {
-            InvokeRepeating("reapete_Generete", 0f, 1f);
+            InvokeRepeating("repeat_Generate", 0f, 1f);
 
             _noOfEnimies = 58;
         }
@@ -225,7 +225,7 @@ public class RandomSpawner : MonoBehaviour {
 
         if (LevelSelection.LevelOn == 26)
         {
-            InvokeRepeating("reapete_Generete", 0f, 1f);
+            InvokeRepeating("repeat_Generate", 0f, 1f);
 
             _noOfEnimies = 60;
         }
@@ -233,14 +233,14 @@ public class RandomSpawner : MonoBehaviour {
 
         if (LevelSelection.LevelOn == 27)
         {
-            InvokeRepeating("reapete_Generete", 0f, 1f);
+            InvokeRepeating("repeat_Generate", 0f, 1f);
 
             _noOfEnimies = 62;
         }
 
         if (LevelSelection.LevelOn == 28)
         {
-            InvokeRepeating("reapete_Generete", 0f, 1f);
+            InvokeRepeating("repeat_Generate", 0f, 1f);
 
             _noOfEnimies = 64;
         }
@@ -250,7 +250,7 @@ public class RandomSpawner : MonoBehaviour {
 
     void SpawnObject(int index)
     {
-        // These level lists must match those in reapete_Generete. The index was drawn from the
+        // These level lists must match those in repeat_Generate. The index was drawn from the
         // length of the same array this branch reads.
         if (LevelSelection.LevelOn == 1 || LevelSelection.LevelOn == 2 || LevelSelection.LevelOn == 3 || LevelSelection.LevelOn == 4 ||
             LevelSelection.LevelOn == 5 || LevelSelection.LevelOn == 6 || LevelSelection.LevelOn == 11 || LevelSelection.LevelOn == 12 ||
@@ -264,13 +264,13 @@ public class RandomSpawner : MonoBehaviour {
             // array throws here.
             int ran = Random.Range(0, enemies.Length);
 
-            GameObject enimise = Instantiate(enemies[ran], positions[index].transform.position, Quaternion.identity);
+            GameObject enemy = Instantiate(enemies[ran], positions[index].transform.position, Quaternion.identity);
 
 
 
 
             // Every enemy prefab needs a ZombieAI. player1 is the target its NavMeshAgent follows.
-            enimise.GetComponent<ZombieAI>().player1 = player.transform;
+            enemy.GetComponent<ZombieAI>().player1 = player.transform;
 
             isSpawning = false;
 
@@ -279,8 +279,8 @@ public class RandomSpawner : MonoBehaviour {
         {
 
             int ran = Random.Range(0, enemies.Length);
-            GameObject enimise = Instantiate(enemies[ran], positions5_6[index].transform.position, Quaternion.identity);
-            enimise.GetComponent<ZombieAI>().player1 = player.transform;
+            GameObject enemy = Instantiate(enemies[ran], positions5_6[index].transform.position, Quaternion.identity);
+            enemy.GetComponent<ZombieAI>().player1 = player.transform;
 
             isSpawning = false;
 
@@ -299,7 +299,7 @@ public class RandomSpawner : MonoBehaviour {
 
 
 
-    void reapete_Generete()
+    void repeat_Generate()
     {
         if (!isSpawning && _noOfEnimies > 0)
         {
@@ -311,13 +311,11 @@ public class RandomSpawner : MonoBehaviour {
             LevelSelection.LevelOn == 23 || LevelSelection.LevelOn == 24 || LevelSelection.LevelOn == 25 || LevelSelection.LevelOn == 26 ||
             LevelSelection.LevelOn == 27 || LevelSelection.LevelOn == 28)
             {
-                int xyz = Random.Range(0, positions.Length);
-                SpawnObject(xyz);
+                SpawnObject(Random.Range(0, positions.Length));
             }
             if (LevelSelection.LevelOn == 7 || LevelSelection.LevelOn == 8 || LevelSelection.LevelOn == 9 || LevelSelection.LevelOn == 10 || LevelSelection.LevelOn == 19 || LevelSelection.LevelOn == 20)
             {
-                int abc = Random.Range(0, positions5_6.Length);
-                SpawnObject(abc);
+                SpawnObject(Random.Range(0, positions5_6.Length));
 
             }
 
