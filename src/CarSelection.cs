@@ -391,7 +391,7 @@ public class CarSelection : MonoBehaviour {
 
                     PlayerPrefs.SetInt("doublepistol", 1);
 
-                    StartCoroutine("my_method");
+                    StartCoroutine("purchase_success");
                 }
 
                 else
@@ -421,7 +421,7 @@ public class CarSelection : MonoBehaviour {
 
                     PlayerPrefs.SetInt("cq16", 1);
 
-                    StartCoroutine("my_method");
+                    StartCoroutine("purchase_success");
                 }
 
                 else
@@ -447,7 +447,7 @@ public class CarSelection : MonoBehaviour {
 
                     PlayerPrefs.SetInt("hmg", 1);
 
-                    StartCoroutine("my_method");
+                    StartCoroutine("purchase_success");
                 }
 
                 else
@@ -473,7 +473,7 @@ public class CarSelection : MonoBehaviour {
 
                     PlayerPrefs.SetInt("mg4c", 1);
 
-                    StartCoroutine("my_method");
+                    StartCoroutine("purchase_success");
                 }
 
                 else
@@ -500,7 +500,7 @@ public class CarSelection : MonoBehaviour {
 
                     PlayerPrefs.SetInt("minigun", 1);
 
-                    StartCoroutine("my_method");
+                    StartCoroutine("purchase_success");
                 }
 
                 else
@@ -526,7 +526,7 @@ public class CarSelection : MonoBehaviour {
 
                     PlayerPrefs.SetInt("pdr", 1);
 
-                    StartCoroutine("my_method");
+                    StartCoroutine("purchase_success");
                 }
 
                 else
@@ -554,7 +554,7 @@ public class CarSelection : MonoBehaviour {
 
                     PlayerPrefs.SetInt("shotgun", 1);
 
-                    StartCoroutine("my_method");
+                    StartCoroutine("purchase_success");
                 }
 
                 else
@@ -580,7 +580,7 @@ public class CarSelection : MonoBehaviour {
 
                     PlayerPrefs.SetInt("shotgun2", 1);
 
-                    StartCoroutine("my_method");
+                    StartCoroutine("purchase_success");
                 }
 
                 else
@@ -608,7 +608,7 @@ public class CarSelection : MonoBehaviour {
 
                     PlayerPrefs.SetInt("smg", 1);
 
-                    StartCoroutine("my_method");
+                    StartCoroutine("purchase_success");
                 }
 
                 else
@@ -635,7 +635,7 @@ public class CarSelection : MonoBehaviour {
 
                     PlayerPrefs.SetInt("smg3", 1);
 
-                    StartCoroutine("my_method");
+                    StartCoroutine("purchase_success");
                 }
 
                 else
@@ -662,7 +662,7 @@ public class CarSelection : MonoBehaviour {
 
                     PlayerPrefs.SetInt("thumper", 1);
 
-                    StartCoroutine("my_method");
+                    StartCoroutine("purchase_success");
                 }
 
                 else
@@ -679,7 +679,7 @@ public class CarSelection : MonoBehaviour {
     /// Shows the success panel for two seconds. Update already hides the buy button on the next
     /// frame once the unlock flag is set, so the later SetActive(false) is redundant.
     /// </summary>
-    IEnumerator my_method()
+    IEnumerator purchase_success()
     {
         purchasesccessfully.SetActive(true);
         yield return new WaitForSeconds(2);
