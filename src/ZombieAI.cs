@@ -246,9 +246,9 @@ public class ZombieAI : MonoBehaviour
             if (Vector3.Distance(player.transform.position, transform.position) < viewDistance)
             {
                 RaycastHit hit;
-                // A mask of -1 tests every layer. The first collider hit must be the player, so
-                // anything in between blocks sight.
-                if (Physics.Linecast(transform.position, player.transform.position, out hit, -1))
+                // Every layer is tested. The first collider hit must be the player, so anything in
+                // between blocks sight.
+                if (Physics.Linecast(transform.position, player.transform.position, out hit, Physics.AllLayers))
                 {
                     if (hit.transform.CompareTag("Player"))
                     {
@@ -282,7 +282,7 @@ public class ZombieAI : MonoBehaviour
         // NavMesh.
         Vector3 randomPoint = (Random.insideUnitSphere * wanderRadius) + transform.position;
         NavMeshHit navHit;
-        NavMesh.SamplePosition(randomPoint, out navHit, wanderRadius, -1);
+        NavMesh.SamplePosition(randomPoint, out navHit, wanderRadius, NavMesh.AllAreas);
         // Y stays at the zombie's own height, so the 2-unit arrival check in Wander measures
         // mostly horizontal distance.
         return new Vector3(navHit.position.x, transform.position.y, navHit.position.z);

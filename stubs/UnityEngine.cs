@@ -749,6 +749,8 @@ namespace UnityEngine
 
     public static class Physics
     {
+        public const int AllLayers = -1;
+
         static IEnumerable<Collider> OnLayers(int layerMask)
         {
             return Engine.Live<Collider>().Where(c => (layerMask & 1 << c.gameObject.layer) != 0);
@@ -884,6 +886,8 @@ namespace UnityEngine.AI
 
     public static class NavMesh
     {
+        public const int AllAreas = -1;
+
         /// <summary>The whole plane is walkable, so the nearest point is the one given.</summary>
         public static bool SamplePosition(Vector3 sourcePosition, out NavMeshHit hit, float maxDistance, int areaMask)
         {
